@@ -22,6 +22,9 @@ namespace WelveRel.Example
                 case "move":
                     Console.WriteLine(FileHelper.MoveObj(args[1], args[2]));
                     break;
+                case "del":
+                    Console.WriteLine(FileHelper.DelObj(args[1], args[2]));
+                    break;
                 case "date":
                     Console.WriteLine(ServerTimeHelper.GetDate());
                     break;
@@ -44,7 +47,7 @@ namespace WelveRel.Example
                     }
                     break;
                 default:
-                    Console.Error.WriteLine("usage: upload <类型> <localPath> <serverPath> | down <类型> <serverPath> <localDir> | move <oldFile> <newFile> | date | path <EFilePathType> <remotePath> <fileName> | time");
+                    Console.Error.WriteLine("usage: upload <类型> <localPath> <serverPath> | down <类型> <serverPath> <localDir> | move <oldFile> <newFile> | del <类型> <serverFilePath> | date | path <EFilePathType> <remotePath> <fileName> | time");
                     return 1;
             }
             return 0;

@@ -297,9 +297,46 @@ namespace WelveRel
         /// <remarks></remarks>
         public static string DelObj(string strPathType, string serverFilePath)
         {
-            // Nothing is deleted; the success text is always returned.
             string strRet = "成功";
+            FTPConnection ftpConn = new FTPConnection();
+            try
+            {
+                EFilePathType eDelType = GeteUpLoadType(strPathType);
+                if (eDelType == default(EFilePathType))
+                    return "文件路径不存在";
 
+                ftpConn = new FTPConnection();
+                ftpConn.StrictReturnCodes = true;
+                ftpConn.Timeout = 1000;
+                ftpConn.TransferBufferSize = 4096;
+                ftpConn.TransferNotifyInterval = 4096;
+                ftpConn.CommandEncoding = System.Text.Encoding.GetEncoding("GBK");
+                ftpConn.ServerAddress = ConfigurationSettings.AppSettings["ftpseverip"];
+                ftpConn.ServerPort = Convert.ToInt32(ConfigurationSettings.AppSettings["ftpPort"]);
+                ftpConn.UserName = ConfigurationSettings.AppSettings["ftpUser"];
+                ftpConn.Password = ConfigurationSettings.AppSettings["ftpPassword"];
+
+                if (!ftpConn.IsConnected)
+                    ftpConn.Connect();
+
+                string realRemotePath = GetRealRemotePath(eDelType, serverFilePath);
+
+                //是目录则删除目录，否则删除文件
+                if (ftpConn.DirectoryExists(realRemotePath))
+                    ftpConn.DeleteDirectory(realRemotePath);
+                else if (ftpConn.Exists(realRemotePath))
+                    ftpConn.DeleteFile(realRemotePath);
+                else
+                    return "服务器不存在此文件";
+            }
+            catch (Exception exp)
+            {
+                strRet = exp.Message;
+            }
+            finally
+            {
+                ftpConn.Dispose();
+            }
             return strRet;
         }
 

@@ -80,5 +80,27 @@ namespace WelveRel.Tests
             Assert.True(File.Exists(Path.Combine(FtpRoot, "已审文件", folder, name)));
             Assert.Equal("服务器不存在此文件", FileHelper.MoveObj("未审文件/" + name, "已审文件/" + name));
         }
+
+        [Fact]
+        public void DelObjDeletesAFile()
+        {
+            string name = NewName();
+            string path = PutRemote("打样文件", name);
+
+            Assert.Equal("成功", FileHelper.DelObj("打样文件", name));
+            Assert.False(File.Exists(path));
+        }
+
+        [Fact]
+        public void DelObjDeletesADirectoryAndChecksItsInput()
+        {
+            string folder = Guid.NewGuid().ToString("N");
+            PutRemote("蓝纸文件/" + folder + "/内层", "图.txt");
+
+            Assert.Equal("成功", FileHelper.DelObj("蓝纸文件", folder));
+            Assert.False(Directory.Exists(Path.Combine(FtpRoot, "蓝纸文件", folder)));
+            Assert.Equal("服务器不存在此文件", FileHelper.DelObj("蓝纸文件", folder));
+            Assert.Equal("文件路径不存在", FileHelper.DelObj("蓝纸", folder));
+        }
     }
 }

@@ -90,6 +90,16 @@ namespace EnterpriseDT.Net.Ftp
                 throw new FtpException("Download failed: " + remoteFile);
         }
 
+        public void DeleteFile(string remoteFile)
+        {
+            client.DeleteFile(remoteFile);
+        }
+
+        public void DeleteDirectory(string remoteDirectory)
+        {
+            client.DeleteDirectory(remoteDirectory);
+        }
+
         public void Dispose()
         {
             client.Dispose();
