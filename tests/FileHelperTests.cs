@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using Xunit;
 
-
-
 namespace WelveRel.Tests
 {
     /// <summary>

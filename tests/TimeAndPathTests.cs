@@ -38,7 +38,7 @@ namespace WelveRel.Tests
             }
         }
 
-        [Fact]
+        [Fact(Timeout = 10000)]
         public async Task GetTimeAsyncRaisesGetTimeCompleted()
         {
             using (JustGetTime service = new JustGetTime())
