@@ -18,9 +18,10 @@ namespace WelveRel.Tests
 
         private static string PutRemote(string folder, string name)
         {
-            Directory.CreateDirectory(Path.Combine(FtpRoot, folder));
-            File.WriteAllText(Path.Combine(FtpRoot, folder, name), name);
-            return Path.Combine(FtpRoot, folder, name);
+            string path = Path.Combine(FtpRoot, folder, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, name);
+            return path;
         }
 
         [Fact]
