@@ -51,6 +51,10 @@ namespace WelveRel
 
             try
             {
+                EFilePathType eUpLoadType = GeteUpLoadType(strPathType);
+                if (eUpLoadType == default(EFilePathType))
+                    return "文件路径不存在";
+
                 // The root is read from the serverRootAddress app setting. If the key is missing
                 // the value is null, and Directory.Exists(null) returns false, so the failure
                 // surfaces from CreateDirectory as an exception message.
@@ -61,11 +65,11 @@ namespace WelveRel
                     System.IO.Directory.CreateDirectory(strRootDir);
                 }
                 // Today rather than Now, so only the date parts are used. For 5 March 2024 the
-                // folder is root\2024\2024-3月份\3-5\出版文件\. Month and day are not zero padded, and
-                // strPathType does not affect the folder.
+                // folder of 出版文件 and serverPath "a" is root\2024\2024-3月份\3-5\出版文件\a\. Month and
+                // day are not zero padded.
                 DateTime UpDate = System.DateTime.Today;
                 //文件路径及其文件名 
-                string bookPath = string.Format(@"{0}\{1}\{1}-{2}月份\{2}-{3}\{4}\", strRootDir, UpDate.Year, UpDate.Month, UpDate.Day, "出版文件");
+                string bookPath = string.Format(@"{0}\{1}\{1}-{2}月份\{2}-{3}\{4}\", strRootDir, UpDate.Year, UpDate.Month, UpDate.Day, GetRealRemotePath(eUpLoadType, serverPath));
                 if (!Directory.Exists(bookPath))
                 {
                     Directory.CreateDirectory(bookPath);
@@ -118,7 +122,6 @@ namespace WelveRel
                 if (eDownLoadType == default(EFilePathType))
                     return "文件路径不存在";
 
-                ftpConn = new FTPConnection();
                 ftpConn.StrictReturnCodes = true;
                 // The timeout is in milliseconds, so slow servers fail fast with the message
                 // returned as the result.
@@ -180,7 +183,6 @@ namespace WelveRel
             FTPConnection ftpConn = new FTPConnection();
             try
             {
-                ftpConn = new FTPConnection();
                 ftpConn.StrictReturnCodes = true;
                 ftpConn.Timeout = 1000;
                 ftpConn.TransferBufferSize = 4096;
@@ -305,7 +307,6 @@ namespace WelveRel
                 if (eDelType == default(EFilePathType))
                     return "文件路径不存在";
 
-                ftpConn = new FTPConnection();
                 ftpConn.StrictReturnCodes = true;
                 ftpConn.Timeout = 1000;
                 ftpConn.TransferBufferSize = 4096;

@@ -25,22 +25,23 @@ namespace WelveRel.Tests
         }
 
         [Fact]
-        public void UploadFileCopiesIntoTodaysPublishFolderOnce()
+        public void UploadFileCopiesIntoTodaysCategoryFolderOnce()
         {
             string localPath = Path.Combine(Path.GetTempPath(), NewName());
             File.WriteAllText(localPath, "book");
             DateTime today = DateTime.Today;
-            string target = string.Format("run/uploads/{0}/{0}-{1}月份/{1}-{2}/出版文件/{3}", today.Year, today.Month, today.Day, Path.GetFileName(localPath));
+            string target = string.Format("run/uploads/{0}/{0}-{1}月份/{1}-{2}/缩略图片/封面/{3}", today.Year, today.Month, today.Day, Path.GetFileName(localPath));
 
-            Assert.Equal("上传成功", FileHelper.UploadFile("未审文件", localPath, "ignored"));
+            Assert.Equal("上传成功", FileHelper.UploadFile("图片", localPath, "封面"));
             Assert.Equal("book", File.ReadAllText(target));
-            Assert.NotEqual("上传成功", FileHelper.UploadFile("未审文件", localPath, "ignored"));
+            Assert.NotEqual("上传成功", FileHelper.UploadFile("图片", localPath, "封面"));
         }
 
         [Fact]
-        public void UploadFileReportsAMissingLocalFile()
+        public void UploadFileChecksCategoryAndLocalFile()
         {
             string localPath = Path.Combine(Path.GetTempPath(), NewName());
+            Assert.Equal("文件路径不存在", FileHelper.UploadFile("其他文件", localPath, "x"));
             Assert.Equal("文件不存在" + localPath, FileHelper.UploadFile("出版文件", localPath, "x"));
         }
 
