@@ -84,12 +84,12 @@ namespace WelveRel
 
                 // Only the file name is kept, so files with the same name from different local
                 // folders land on the same target path.
-                string firloName = Path.Combine(bookPath, fileName);
+                string targetPath = Path.Combine(bookPath, fileName);
 
                 // File.Copy without overwrite throws if the target exists, so a second upload of
                 // the same name on the same day returns the exception message instead of the
                 // success text.
-                File.Copy(localPath, firloName);
+                File.Copy(localPath, targetPath);
 
 
 
