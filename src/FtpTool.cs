@@ -2,9 +2,6 @@ using System;
 using System.IO;
 using EnterpriseDT.Net.Ftp;
 using System.Configuration;
-using System.Text;
-using System.Runtime.CompilerServices;
-using WelveRel.WebReference;
 
 namespace WelveRel
 {
